@@ -1,0 +1,352 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.SqlClient;
+namespace WebApplication1
+{
+    public partial class buying_procces : System.Web.UI.Page
+    {
+        public double blance_uuser;
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+            if (!IsPostBack)
+            {
+                 SqlConnection con = new SqlConnection("Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
+                using (SqlCommand com = new SqlCommand("select * from _3mla where name_3mla != 'جنية مصري ' ", con))
+                {
+                    con.Open();
+                    using (IDataReader reader = com.ExecuteReader())
+                    { 
+                        while (reader.Read()) {
+                            DropDownList1.Items.Add(reader[0].ToString());
+                            DropDownList2.Items.Add(reader[1].ToString());
+
+                        }
+
+                    }
+                    con.Close();
+                }
+                con.Open();
+                SqlCommand selCMD = new SqlCommand("select * from _user", con);
+                SqlDataAdapter ada = new SqlDataAdapter(selCMD);
+                DataTable dt = new DataTable();
+                ada.Fill(dt);
+                GridView2.DataSource = dt;
+                GridView2.DataBind();
+                con.Close();
+                con.Open();
+                SqlCommand selCMD2 = new SqlCommand("select * from _process_buying", con);
+                SqlDataAdapter ada2 = new SqlDataAdapter(selCMD2);
+                DataTable dt2 = new DataTable();
+                ada2.Fill(dt2);
+                GridView_buying_process.DataSource = dt2;
+                GridView_buying_process.DataBind();
+                con.Close();
+
+            }
+        }
+        protected void CheckBox_grid_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            int ch = 0;
+            foreach (GridViewRow gr in GridView2.Rows)
+            {
+                System.Web.UI.WebControls.CheckBox chkDelete = (System.Web.UI.WebControls.CheckBox)gr.FindControl("CheckBox_grid");
+                string id = (gr.FindControl("CheckBox_grid") as System.Web.UI.WebControls.CheckBox).Checked.ToString();
+                if (id == "True")
+                {
+                    Label num_balance = (gr.FindControl("Label_balance") as Label);
+                    Label num_name = (gr.FindControl("Label_name") as Label);
+                    Label id_cus = (gr.FindControl("Label_id") as Label);
+                    TextBox2.Text = num_name.Text;
+                    hidden.Text = id_cus.Text;
+                    TextBox_hidd_bal.Text = num_balance.Text;
+                    ch++;
+                    bool check = false;
+                    (gr.FindControl("CheckBox_grid") as System.Web.UI.WebControls.CheckBox).Checked = check;
+
+                }
+
+            }
+
+
+        }
+
+        protected void CheckBox2_grid_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            int ch = 0;
+            foreach (GridViewRow gr in GridView_buying_process.Rows)
+            {
+                System.Web.UI.WebControls.CheckBox chkDelete = (System.Web.UI.WebControls.CheckBox)gr.FindControl("CheckBox_grid");
+                string id = (gr.FindControl("CheckBox_grid") as System.Web.UI.WebControls.CheckBox).Checked.ToString();
+                if (id == "True")
+                {
+                    Label num_id = (gr.FindControl("Label_id_process") as Label);
+                    Label num_currency = (gr.FindControl("Label_currency") as Label);
+                    Label num_buying = (gr.FindControl("Label_buying") as Label);
+                    Label num_date = (gr.FindControl("Label_date") as Label);
+                    Label num_currency_amount = (gr.FindControl("Label_currency_amount") as Label);
+                    Label num_day = (gr.FindControl("Label_day") as Label);
+                    Label num_month = (gr.FindControl("Label_month") as Label);
+                    Label num_year = (gr.FindControl("Label_year") as Label);
+                    TextBox9.Text = num_currency.Text;
+                    TextBox11.Text = num_currency.Text;
+                    TextBox5.Text = num_currency_amount.Text;
+                    TextBox7.Text = num_currency_amount.Text;
+                    TextBox6.Text = num_buying.Text;
+                    TextBox8.Text = num_buying.Text;
+                    TextBox10.Text = num_day.Text;
+                    TextBox12.Text = num_day.Text;
+                    TextBox16.Text = num_month.Text;
+                    TextBox13.Text = num_month.Text;
+                    TextBox15.Text = num_day.Text;
+                    TextBox17.Text = num_day.Text;
+                    hidden.Text = num_id.Text;
+                    ch++;
+
+                }
+
+            }
+            if (ch > 1)
+            {
+                Button_Delete_View.Visible = false;
+                Button_Edit_View.Visible = false;
+            }
+            else
+            {
+                Button_Delete_View.Visible = true;
+                Button_Edit_View.Visible = true;
+
+
+            }
+
+
+        }
+
+        protected void GridView2_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+            SqlConnection con = new SqlConnection("Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
+            SqlCommand cmd = new SqlCommand("add_process_buying ", con);
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.Parameters.Add("@_currency", SqlDbType.NVarChar).Value = DropDownList1.SelectedValue.ToString();
+            cmd.Parameters.Add("@_buying", SqlDbType.Money).Value = double.Parse(TextBox3.Text);
+            cmd.Parameters.Add("@day", SqlDbType.VarChar).Value = DropDownList_Day.SelectedIndex.ToString();
+            cmd.Parameters.Add("@month", SqlDbType.NVarChar).Value = DropDownList_Month.SelectedValue.ToString();
+            cmd.Parameters.Add("@year", SqlDbType.VarChar).Value = DropDownList_year.SelectedValue.ToString();
+            cmd.Parameters.Add("@currency_amount", SqlDbType.Money).Value = double.Parse(TextBox4.Text);
+            
+
+            con.Open();
+            cmd.ExecuteNonQuery();
+            
+            con.Close();
+
+
+            // currency type
+           int currency_list = int.Parse(DropDownList1.SelectedIndex.ToString());
+            double db_currency_list = double.Parse(DropDownList2.Items[currency_list].Value.ToString());
+            double currency_list_all = db_currency_list + double.Parse(TextBox3.Text);
+            //currency_EGP
+            double currency_EGP = double.Parse(DropDownList2.Items[1].Value.ToString());
+            double currency_EGP_all = currency_EGP - double.Parse(TextBox4.Text);
+
+
+            con.Open();
+            SqlCommand cmd1 = new SqlCommand("update_3mla ", con);
+            cmd1.CommandType = CommandType.StoredProcedure;
+            cmd1.Parameters.Add("@name_3mla", SqlDbType.NVarChar).Value = DropDownList1.SelectedValue.ToString();
+            cmd1.Parameters.Add("@_balance_3mla", SqlDbType.Money).Value = currency_list_all;
+            cmd1.ExecuteNonQuery();
+            con.Close();
+            con.Open();
+            SqlCommand cmd2 = new SqlCommand("update_3mla ", con);
+            cmd2.CommandType = CommandType.StoredProcedure;
+            cmd2.Parameters.Add("@name_3mla", SqlDbType.NVarChar).Value = "جنية مصري";
+            cmd2.Parameters.Add("@_balance_3mla", SqlDbType.Money).Value = currency_EGP_all;
+            cmd2.ExecuteNonQuery();
+            con.Close();
+
+
+            Panel1.Visible = false;
+            Panel5.Visible = true;
+            Button_goto_new_custmer.Visible = true;
+
+
+
+        }
+
+        protected void Button2_Click(object sender, EventArgs e)
+        {
+            string id;
+            SqlConnection con1 = new SqlConnection("Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
+            using (SqlCommand cmd1 = new SqlCommand(" SELECT MAX(id_process)  from _process_buying ", con1))
+            {
+                double custval = 0;
+                con1.Open();
+
+                SqlDataReader dr_cuss = cmd1.ExecuteReader();
+                dr_cuss.Read();
+                id = dr_cuss[0].ToString();
+                con1.Close();
+
+
+            }
+
+            SqlCommand cmd3 = new SqlCommand("add_nsbet_el3amel_money ", con1);
+            cmd3.CommandType = CommandType.StoredProcedure;
+            cmd3.Parameters.Add("@money", SqlDbType.Money).Value = double.Parse(TextBox1.Text);
+            cmd3.Parameters.Add("@id_process", SqlDbType.Int).Value = int.Parse(id);
+            cmd3.Parameters.Add("@id_user", SqlDbType.Int).Value = int.Parse(hidden.Text);
+            con1.Open();
+            cmd3.ExecuteNonQuery();
+            con1.Close();
+            //bt3dl el btdfo l3mil
+            double btadfo = double.Parse(TextBox_hidd_bal.Text) - double.Parse(TextBox1.Text);
+            SqlCommand cmd4 = new SqlCommand("_update_balance_user ", con1);
+            cmd4.CommandType = CommandType.StoredProcedure;
+            cmd4.Parameters.Add("@id_user", SqlDbType.Int).Value = int.Parse(hidden.Text);
+            cmd4.Parameters.Add("@_balance", SqlDbType.Money).Value = btadfo;
+            con1.Open();
+            cmd4.ExecuteNonQuery();
+            con1.Close();
+
+            Button_goto_new_custmer.Visible = true;
+
+        }
+
+        protected void Button3_Click(object sender, EventArgs e)
+        {
+        }
+
+        protected void Button3_Click1(object sender, EventArgs e)
+        {
+        }
+
+        protected void Add_Buying_Click(object sender, EventArgs e)
+        {
+            Panel1.Visible = true;
+            GridView_buying_process.Visible = false;
+            Button_Edit_View.Visible = false;
+            Button_Delete_View.Visible = false;
+
+        }
+
+        protected void GridView_buying_process_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Button_Delete_View.Visible = true;
+            Button_Edit_View.Visible = true;
+        }
+
+        protected void Button_goto_new_custmer_Click(object sender, EventArgs e)
+        {
+            Panel2.Visible = true;
+        }
+
+        protected void Button_Delete_View_Click(object sender, EventArgs e)
+        {
+            GridView_buying_process.Visible = false;
+            Panel1.Visible = false;
+            Panel6.Visible = false;
+            Panel7.Visible = false;
+            SqlConnection con = new SqlConnection("Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
+            SqlCommand cmd = new SqlCommand("deltebyid_buying_process", con);
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.Parameters.Add("@id_process", SqlDbType.Int).Value = int.Parse(hidden.Text);
+            con.Open();
+            cmd.ExecuteNonQuery();
+            con.Close();
+            GridView_buying_process.DataSource = null;
+            GridView_buying_process.DataBind();
+
+            con.Open();
+            SqlCommand selCMD = new SqlCommand("select * from _process_buying", con);
+            SqlDataAdapter ada = new SqlDataAdapter(selCMD);
+            DataTable dt = new DataTable();
+            ada.Fill(dt);
+            GridView_buying_process.DataSource = dt;
+            GridView_buying_process.DataBind();
+            con.Close();
+
+
+            GridView_buying_process.Visible = true;
+
+        }
+        protected void DropDownList_Month_SelectedIndexChanged(object sender, EventArgs e)
+        {
+
+        }
+        //delete 
+        protected void Button4_Click(object sender, EventArgs e)
+        {
+            SqlConnection con = new SqlConnection("Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
+            SqlCommand cmd = new SqlCommand("deltebyid_buying_process", con);
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.Parameters.Add("@id_process", SqlDbType.Int).Value = int.Parse(hidden.Text);
+            con.Open();
+            cmd.ExecuteNonQuery();
+            con.Close();
+            GridView_buying_process.DataSource = null;
+            GridView_buying_process.DataBind();
+
+            con.Open();
+            SqlCommand selCMD = new SqlCommand("select * from _process_buying", con);
+            SqlDataAdapter ada = new SqlDataAdapter(selCMD);
+            DataTable dt = new DataTable();
+            ada.Fill(dt);
+            GridView_buying_process.DataSource = dt;
+            GridView_buying_process.DataBind();
+            con.Close();
+
+            GridView2.Visible = true;
+
+        }
+
+        protected void Button5_Click(object sender, EventArgs e)
+        {
+        }
+
+        protected void TextBox14_TextChanged(object sender, EventArgs e)
+        {
+            TextBox4.Text = (double.Parse(TextBox3.Text) * double.Parse(TextBox14.Text)).ToString();
+        }
+
+        protected void TextBox4_TextChanged(object sender, EventArgs e)
+        {
+            TextBox14.Text = (double.Parse(TextBox4.Text) / double.Parse(TextBox3.Text)).ToString();
+
+        }
+
+        protected void Button5_Click1(object sender, EventArgs e)
+        {
+            SqlConnection conn = new SqlConnection("Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
+
+            string month = DropDownList4.SelectedValue.ToString();
+            string year = "2022";
+            conn.Open();
+            SqlCommand cmd = new SqlCommand("select * from _process_buying where _year = @_year", conn);
+            cmd.Parameters.Add("@_year", SqlDbType.NVarChar).Value = year;
+            SqlDataAdapter da = new SqlDataAdapter(cmd);
+            DataTable dt = new DataTable();
+            da.Fill(dt);
+            GridView1.DataSource = dt;
+            GridView1.DataBind();
+            GridView1.Visible = true;
+            conn.Close();
+        }
+
+        protected void Button_Edit_View_Click(object sender, EventArgs e)
+        {
+            Panel6.Visible = true;
+            GridView_buying_process.Visible = false;
+        }
+    }
+}
