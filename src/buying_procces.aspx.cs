@@ -156,7 +156,11 @@ namespace WebApplication1
             double db_currency_list = double.Parse(DropDownList2.Items[currency_list].Value.ToString());
             double currency_list_all = db_currency_list + double.Parse(TextBox3.Text);
             //currency_EGP
-            double currency_EGP = double.Parse(DropDownList2.Items[1].Value.ToString());
+            SqlCommand cmdEGP = new SqlCommand("select _balance_3mla from _3mla where name_3mla = @name_3mla", con);
+            cmdEGP.Parameters.Add("@name_3mla", SqlDbType.NVarChar).Value = "جنية مصري";
+            con.Open();
+            double currency_EGP = double.Parse(cmdEGP.ExecuteScalar().ToString());
+            con.Close();
             double currency_EGP_all = currency_EGP - double.Parse(TextBox4.Text);
 
 
@@ -330,7 +334,7 @@ namespace WebApplication1
             SqlConnection conn = new SqlConnection("Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
 
             string month = DropDownList4.SelectedValue.ToString();
-            string year = "2022";
+            string year = DropDownList5.SelectedValue.ToString();
             conn.Open();
             SqlCommand cmd = new SqlCommand("select * from _process_buying where _year = @_year", conn);
             cmd.Parameters.Add("@_year", SqlDbType.NVarChar).Value = year;
