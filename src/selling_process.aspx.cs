@@ -246,7 +246,7 @@ namespace WebApplication1
                 int sh_selling = int.Parse(process_selling.ToString());
                 int id_process = 0;
 
-                 id_process = int.Parse(GridView1.Rows[row1].Cells[1].Text);
+                 id_process = int.Parse(GridView1.Rows[row1].Cells[0].Text);
                 
                 SqlCommand cmd3 = new SqlCommand("add_process_selling_buying ", cnn);
                 cmd3.CommandType = System.Data.CommandType.StoredProcedure;
@@ -514,7 +514,7 @@ namespace WebApplication1
 
                 foreach (GridViewRow row1 in GridView1.Rows)
             {
-                int id_user = int.Parse(GridView1.Rows[row].Cells[1].Text);
+                int id_user = int.Parse(GridView1.Rows[row].Cells[0].Text);
 
                 using (SqlCommand cmd1 = new SqlCommand(" SELECT *  from _nsbet_el3amel where id_process = @id_process", CnnString))
                 {
