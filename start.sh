@@ -22,7 +22,7 @@ mkdir -p "$(dirname "$DB_FILE")"
 dotnet "$root/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" --db "$DB_FILE" --schema "$root/db/ma5zen.sql" \
     ${DB_FRESH:+--fresh} > "$RUN_DIR/sqlserver.log" 2>&1 &
 echo $! > "$RUN_DIR/sqlserver.pid"
-until (echo > /dev/tcp/127.0.0.1/1433) 2>/dev/null; do
+until grep -q Listening "$RUN_DIR/sqlserver.log"; do
     kill -0 "$(cat "$RUN_DIR/sqlserver.pid")" || { cat "$RUN_DIR/sqlserver.log"; exit 1; }
     sleep 0.2
 done

@@ -96,21 +96,20 @@ namespace SqlServer
         private static void Send(Stream stream, byte[] message)
         {
             byte id = 1;
-            for (int offset = 0; offset < message.Length || offset == 0; offset += PacketSize - 8)
+            int offset = 0;
+            do
             {
                 int length = Math.Min(PacketSize - 8, message.Length - offset);
-                bool last = offset + length >= message.Length;
                 byte[] packet = new byte[length + 8];
                 packet[0] = 0x04;
-                packet[1] = (byte)(last ? 0x01 : 0x00);
+                packet[1] = (byte)(offset + length == message.Length ? 0x01 : 0x00); // end of message
                 packet[2] = (byte)((length + 8) >> 8);
                 packet[3] = (byte)(length + 8);
                 packet[6] = id++;
                 Array.Copy(message, offset, packet, 8, length);
                 stream.Write(packet, 0, packet.Length);
-                if (last)
-                    break;
-            }
+                offset += length;
+            } while (offset < message.Length);
         }
 
         private static byte[] PreLoginReply()
