@@ -8,6 +8,7 @@ export PORT=${PORT:-8080} RUN_DIR=${RUN_DIR:-/tmp/exchange-office}
 export SITE_DIR=$RUN_DIR/site
 if [ "$1" = stop ]; then
     [ -f "$RUN_DIR/apache.pid" ] && apache2 -f "$root/apache.conf" -k stop || true
+    pkill -f "mod-mono-server4.exe --filename $RUN_DIR/" || true  # it can outlive Apache
     [ -f "$RUN_DIR/sqlserver.pid" ] && kill "$(cat "$RUN_DIR/sqlserver.pid")" && rm "$RUN_DIR/sqlserver.pid" || true
     exit 0
 fi
