@@ -53,24 +53,22 @@ namespace Tests
             return Post(new KeyValuePair<string, string>("__EVENTTARGET", Name(Node(id))));
         }
 
-        // Checks (or clears) the check box of the grid row that shows the given text.
-        public Browser CheckRow(string grid, string text, bool check = true)
+        // Checks the check box of the grid row that shows the given text.
+        public Browser CheckRow(string grid, string text)
         {
             HtmlNode box = Row(grid, text).Descendants("input").First(i => i.GetAttributeValue("type", "") == "checkbox");
-            if (check)
-                form[Name(box)] = "on";
-            else
-                form.Remove(Name(box));
+            form[Name(box)] = "on";
             return Post(new KeyValuePair<string, string>("__EVENTTARGET", Name(box)));
         }
 
         public HtmlNode Row(string grid, string text) =>
-            Node(grid).Descendants("tr").FirstOrDefault(r => r.Elements("td").Any(td => WebUtility.HtmlDecode(td.InnerText).Trim() == text));
+            Node(grid).Descendants("tr").FirstOrDefault(r => r.Elements("td").Any(td => CellText(td) == text));
 
         // The texts of a grid's cells, row by row, header first.
         public List<List<string>> Rows(string grid) =>
-            Node(grid).Descendants("tr").Select(r => r.Elements("td").Concat(r.Elements("th"))
-                .Select(c => WebUtility.HtmlDecode(c.InnerText).Trim()).ToList()).ToList();
+            Node(grid).Descendants("tr").Select(r => r.Elements("td").Concat(r.Elements("th")).Select(CellText).ToList()).ToList();
+
+        private static string CellText(HtmlNode cell) => WebUtility.HtmlDecode(cell.InnerText).Trim();
 
         private static string Name(HtmlNode node) => node.GetAttributeValue("name", node.Id);
 

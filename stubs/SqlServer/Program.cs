@@ -137,6 +137,7 @@ namespace SqlServer
         private static byte[] Run(bool rpc, Func<(List<ResultSet>, int)> work)
         {
             Tokens reply = new Tokens();
+            byte done = rpc ? (byte)0xFF : (byte)0xFD, last = rpc ? (byte)0xFE : (byte)0xFD; // DONEINPROC/DONEPROC in an RPC
             try
             {
                 var (results, affected) = work();
@@ -145,15 +146,15 @@ namespace SqlServer
                     reply.Columns(result);
                     foreach (object[] row in result.Rows)
                         reply.Row(result, row);
-                    reply.Write(Done(rpc ? (byte)0xFF : (byte)0xFD, 0x11, result.Rows.Count));
+                    reply.Write(Done(done, 0x11, result.Rows.Count));
                 }
-                reply.Write(Done(rpc ? (byte)0xFE : (byte)0xFD, 0x10, affected));
+                reply.Write(Done(last, 0x10, affected));
             }
             catch (Exception e)
             {
                 Console.Error.WriteLine(e.Message);
                 reply.Error(e.Message);
-                reply.Write(Done(rpc ? (byte)0xFE : (byte)0xFD, 0x02, 0));
+                reply.Write(Done(last, 0x02, 0));
             }
             return reply.ToArray();
         }
