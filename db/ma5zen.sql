@@ -85,6 +85,7 @@ UPDATE _user SET ballance = @_balance WHERE id_user = @id_user;
 GO
 CREATE PROCEDURE add_process_buying @_currency nvarchar(50), @_buying money, @day varchar(2), @month nvarchar(10), @year varchar(4), @currency_amount money AS
 INSERT INTO _process_buying (_currency, _buying, _day, _month, _year, currency_amount) VALUES (@_currency, @_buying, @day, @month, @year, @currency_amount);
+SELECT SCOPE_IDENTITY();
 GO
 CREATE PROCEDURE deltebyid_buying_process @id_process int AS
 DELETE FROM _process_buying WHERE id_process = @id_process;

@@ -104,9 +104,9 @@ namespace WebApplication1
                     TextBox12.Text = num_day.Text;
                     TextBox16.Text = num_month.Text;
                     TextBox13.Text = num_month.Text;
-                    TextBox15.Text = num_day.Text;
-                    TextBox17.Text = num_day.Text;
-                    hidden.Text = num_id.Text;
+                    TextBox15.Text = num_year.Text;
+                    TextBox17.Text = num_year.Text;
+                    ViewState["id_process"] = num_id.Text;
                     ch++;
 
                 }
@@ -146,20 +146,21 @@ namespace WebApplication1
             
 
             con.Open();
-            cmd.ExecuteNonQuery();
+            ViewState["new_id_process"] = cmd.ExecuteScalar().ToString();
             
             con.Close();
 
 
             // currency type
            int currency_list = int.Parse(DropDownList1.SelectedIndex.ToString());
-            double db_currency_list = double.Parse(DropDownList2.Items[currency_list].Value.ToString());
+            SqlCommand cmdBalance = new SqlCommand("select _balance_3mla from _3mla where name_3mla = @name_3mla", con);
+            cmdBalance.Parameters.Add("@name_3mla", SqlDbType.NVarChar).Value = DropDownList1.SelectedValue.ToString();
+            con.Open();
+            double db_currency_list = double.Parse(cmdBalance.ExecuteScalar().ToString());
             double currency_list_all = db_currency_list + double.Parse(TextBox3.Text);
             //currency_EGP
-            SqlCommand cmdEGP = new SqlCommand("select _balance_3mla from _3mla where name_3mla = @name_3mla", con);
-            cmdEGP.Parameters.Add("@name_3mla", SqlDbType.NVarChar).Value = "جنية مصري";
-            con.Open();
-            double currency_EGP = double.Parse(cmdEGP.ExecuteScalar().ToString());
+            cmdBalance.Parameters["@name_3mla"].Value = "جنية مصري";
+            double currency_EGP = double.Parse(cmdBalance.ExecuteScalar().ToString());
             con.Close();
             double currency_EGP_all = currency_EGP - double.Parse(TextBox4.Text);
 
@@ -192,18 +193,7 @@ namespace WebApplication1
         {
             string id;
             SqlConnection con1 = new SqlConnection("Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
-            using (SqlCommand cmd1 = new SqlCommand(" SELECT MAX(id_process)  from _process_buying ", con1))
-            {
-                double custval = 0;
-                con1.Open();
-
-                SqlDataReader dr_cuss = cmd1.ExecuteReader();
-                dr_cuss.Read();
-                id = dr_cuss[0].ToString();
-                con1.Close();
-
-
-            }
+            id = ViewState["new_id_process"].ToString();
 
             SqlCommand cmd3 = new SqlCommand("add_nsbet_el3amel_money ", con1);
             cmd3.CommandType = CommandType.StoredProcedure;
@@ -214,7 +204,11 @@ namespace WebApplication1
             cmd3.ExecuteNonQuery();
             con1.Close();
             //bt3dl el btdfo l3mil
-            double btadfo = double.Parse(TextBox_hidd_bal.Text) - double.Parse(TextBox1.Text);
+            SqlCommand cmdBalance = new SqlCommand("select ballance from _user where id_user = @id_user", con1);
+            cmdBalance.Parameters.Add("@id_user", SqlDbType.Int).Value = int.Parse(hidden.Text);
+            con1.Open();
+            double btadfo = double.Parse(cmdBalance.ExecuteScalar().ToString()) - double.Parse(TextBox1.Text);
+            con1.Close();
             SqlCommand cmd4 = new SqlCommand("_update_balance_user ", con1);
             cmd4.CommandType = CommandType.StoredProcedure;
             cmd4.Parameters.Add("@id_user", SqlDbType.Int).Value = int.Parse(hidden.Text);
@@ -264,7 +258,7 @@ namespace WebApplication1
             SqlConnection con = new SqlConnection("Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
             SqlCommand cmd = new SqlCommand("deltebyid_buying_process", con);
             cmd.CommandType = CommandType.StoredProcedure;
-            cmd.Parameters.Add("@id_process", SqlDbType.Int).Value = int.Parse(hidden.Text);
+            cmd.Parameters.Add("@id_process", SqlDbType.Int).Value = int.Parse(ViewState["id_process"].ToString());
             con.Open();
             cmd.ExecuteNonQuery();
             con.Close();
@@ -294,7 +288,7 @@ namespace WebApplication1
             SqlConnection con = new SqlConnection("Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
             SqlCommand cmd = new SqlCommand("deltebyid_buying_process", con);
             cmd.CommandType = CommandType.StoredProcedure;
-            cmd.Parameters.Add("@id_process", SqlDbType.Int).Value = int.Parse(hidden.Text);
+            cmd.Parameters.Add("@id_process", SqlDbType.Int).Value = int.Parse(ViewState["id_process"].ToString());
             con.Open();
             cmd.ExecuteNonQuery();
             con.Close();
@@ -320,12 +314,14 @@ namespace WebApplication1
 
         protected void TextBox14_TextChanged(object sender, EventArgs e)
         {
-            TextBox4.Text = (double.Parse(TextBox3.Text) * double.Parse(TextBox14.Text)).ToString();
+            if (TextBox3.Text != "")
+                TextBox4.Text = (double.Parse(TextBox3.Text) * double.Parse(TextBox14.Text)).ToString();
         }
 
         protected void TextBox4_TextChanged(object sender, EventArgs e)
         {
-            TextBox14.Text = (double.Parse(TextBox4.Text) / double.Parse(TextBox3.Text)).ToString();
+            if (TextBox3.Text != "")
+                TextBox14.Text = (double.Parse(TextBox4.Text) / double.Parse(TextBox3.Text)).ToString();
 
         }
 
@@ -336,8 +332,9 @@ namespace WebApplication1
             string month = DropDownList4.SelectedValue.ToString();
             string year = DropDownList5.SelectedValue.ToString();
             conn.Open();
-            SqlCommand cmd = new SqlCommand("select * from _process_buying where _year = @_year", conn);
+            SqlCommand cmd = new SqlCommand("select * from _process_buying where _year = @_year and _month = @_month", conn);
             cmd.Parameters.Add("@_year", SqlDbType.NVarChar).Value = year;
+            cmd.Parameters.Add("@_month", SqlDbType.NVarChar).Value = month;
             SqlDataAdapter da = new SqlDataAdapter(cmd);
             DataTable dt = new DataTable();
             da.Fill(dt);

@@ -22,10 +22,10 @@ namespace Tests
             new Browser().Open("Custmer.aspx").Rows("GridView2").FirstOrDefault(r => r.Count > 2 && r[2] == name)?.Skip(1).ToList();
 
         // Adds a purchase on the purchases page and leaves that page open after it.
-        public static Browser AddPurchase(string currency, string amount, string price, string year = "2026")
+        public static Browser AddPurchase(string currency, string amount, string price, string year = "2026", string month = "3")
         {
             return new Browser().Open("buying_procces.aspx").Click("Button_Add_Buying").Set("DropDownList1", currency)
-                .Set("TextBox3", amount).Set("TextBox4", price).Set("DropDownList_Day", "5").Set("DropDownList_Month", "3")
+                .Set("TextBox3", amount).Set("TextBox4", price).Set("DropDownList_Day", "5").Set("DropDownList_Month", month)
                 .Set("DropDownList_year", year).Click("Button1");
         }
 
