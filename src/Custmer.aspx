@@ -31,7 +31,7 @@
         </asp:GridView>
     </asp:Panel>
     <asp:Panel ID="Panel1" runat="server" Visible="false">
-        <asp:GridView ID="GridView_buying_process" runat="server" AutoGenerateColumns="false">
+        <asp:GridView ID="GridView_buying_process" runat="server" AutoGenerateColumns="false" DataKeyNames="id_process">
             <Columns>
                 <asp:TemplateField><ItemTemplate><asp:CheckBox ID="CheckBox3_grid" runat="server" AutoPostBack="true" OnCheckedChanged="CheckBox3_grid_SelectedIndexChanged" /></ItemTemplate></asp:TemplateField>
                 <asp:TemplateField HeaderText="العملة"><ItemTemplate><asp:Label ID="Label_currency" runat="server" Text='<%# Eval("_currency") %>' /></ItemTemplate></asp:TemplateField>

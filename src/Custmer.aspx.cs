@@ -116,6 +116,7 @@ namespace WebApplication1
                     TextBox3.Text = Label_currency.Text;
                     TextBox4.Text = Label_buying.Text;
                     TextBox6.Text = Label_currency_amount.Text;
+                    ViewState["id_process"] = GridView_buying_process.DataKeys[row.RowIndex].Value.ToString();
 
                     Panel4.Visible = true;
                     GridView2.Visible = true;
@@ -131,17 +132,8 @@ namespace WebApplication1
         protected void Button2_Click(object sender, EventArgs e)
         {
             // insert money amount
-            String myid;
+            String myid = ViewState["id_process"].ToString();
             SqlConnection con = new SqlConnection(@"Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
-            using (SqlCommand cmd = new SqlCommand(" SELECT MAX(id_process)  from _process_buying ", con))
-            {
-                con.Open();
-                SqlDataReader thisreader = cmd.ExecuteReader();
-                thisreader.Read();
-                myid = thisreader[0].ToString();
-                con.Close();
-
-            }
             SqlCommand cmd1 = new SqlCommand("add_nsbet_el3amel_money ", con);
             cmd1.CommandType = CommandType.StoredProcedure;
             cmd1.Parameters.Add("@money", SqlDbType.Money).Value = double.Parse(TextBox1.Text);

@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Tests
@@ -36,16 +37,18 @@ namespace Tests
         }
 
         [Fact]
-        public void AddsCustomersMoneyToLatestPurchase()
+        public void AddsCustomersMoneyToCheckedPurchase()
         {
             Shop.AddCurrency("ريال");
+            Shop.AddCurrency("روبية");
             Shop.AddCustomer("وائل", "2000", "10");
             Shop.AddPurchase("ريال", "50", "600");
+            Shop.AddPurchase("روبية", "70", "900");
             string customer = Shop.Customer("وائل")[0];
             Browser page = new Browser().Open("Custmer.aspx").CheckRow("GridView2", "وائل").Click("Button_Add_Buying_View").CheckRow("GridView_buying_process", "ريال");
             Assert.Equal(new[] { "وائل", "ريال", "50.0000", "600.0000" }, new[] { page.Text("TextBox2"), page.Text("TextBox3"), page.Text("TextBox4"), page.Text("TextBox6") });
             page.Set("TextBox1", "250").Click("Button2");
-            object[] share = Shop.Query("select * from _nsbet_el3amel where id_process = (select max(id_process) from _process_buying)")[0];
+            object[] share = Shop.Query("select * from _nsbet_el3amel where id_process = (select id_process from _process_buying where _currency = @p0)", "ريال").Single();
             Assert.Equal(new object[] { int.Parse(customer), 250m }, new[] { share[1], share[2] });
         }
     }
