@@ -95,6 +95,7 @@ INSERT INTO _nsbet_el3amel (id_user, money, id_process) VALUES (@id_user, @money
 GO
 CREATE PROCEDURE add_process_selling @_selling money, @_elmasaref money, @_elrebh money, @_date datetime, @_total_buying money, @_name_3mal nvarchar(50), @amount float AS
 INSERT INTO _process_selling (_selling, _elmasaref, _elrebh, _date, _total_buying, _name_3mal, amount) VALUES (@_selling, @_elmasaref, @_elrebh, @_date, @_total_buying, @_name_3mal, @amount);
+SELECT SCOPE_IDENTITY();
 GO
 CREATE PROCEDURE add_process_selling_buying @id_process_selling int, @id_process int AS
 INSERT INTO _process_selling_buying (id_process_selling, id_process) VALUES (@id_process_selling, @id_process);

@@ -215,30 +215,13 @@ namespace WebApplication1
                 cmd2.Parameters.Add("@_name_3mal", SqlDbType.NVarChar).Value = (TextBox3.Text);
                 cmd2.Parameters.Add("@amount", SqlDbType.Float).Value = (double.Parse(TextBox4.Text));
                 cnn.Open();
-                cmd2.ExecuteNonQuery();
+                string process_selling = cmd2.ExecuteScalar().ToString();
 
                 cnn.Close();
 
            
 
             int row1 = 0;
-            string process_selling="";
-
-            using (SqlCommand cmd5 = new SqlCommand(" SELECT MAX(id_process_selling)  from _process_selling ", cnn))
-            {
-                
-                  
-                    cnn.Open();
-                    SqlDataReader rdr = cmd5.ExecuteReader();
-
-              
-                    rdr.Read();
-                    process_selling = (rdr[0].ToString());
-                    cnn.Close();
-
-                    
-                
-            }
 
             
             foreach (GridViewRow row in GridView1.Rows)
@@ -284,7 +267,7 @@ namespace WebApplication1
                
 
                 rdr.Read();
-                 id =int.Parse( (rdr[0].ToString()));
+                 int.TryParse( (rdr[0].ToString()), out id);
                 CnnString.Close();
 
                
@@ -306,8 +289,8 @@ namespace WebApplication1
 
 
 
-                    rdr.Read();
-                    id_cuscmer = int.Parse((rdr[1].ToString()));
+                    if (rdr.Read())
+                        id_cuscmer = int.Parse((rdr[1].ToString()));
                     CnnString.Close();
 
 
@@ -330,8 +313,8 @@ namespace WebApplication1
 
 
 
-                        rdr.Read();
-                        money_elle_3laih += double.Parse( (rdr[2].ToString()));
+                        if (rdr.Read())
+                            money_elle_3laih += double.Parse( (rdr[2].ToString()));
                         CnnString.Close();
 
 
@@ -455,13 +438,13 @@ namespace WebApplication1
                         double cc = double.Parse(TextBox1.Text) - (double.Parse(UserName.Text) + double.Parse(TextBox2.Text));
                         double yu = elanaaz * cc;
                         DropDownList3.Items.Add(yu.ToString());
-                        double rr = int.Parse((nsbet_ayn_khas[n].ToString())) / 100;
-                        double sbet = double.Parse(yu.ToString()) * 0.40;
+                        double rr = (double)int.Parse((nsbet_ayn_khas[n].ToString())) / 100;
+                        double sbet = double.Parse(yu.ToString()) * rr;
 
                      
 
                         DropDownList4.Items.Add(sbet.ToString());
-                         double blat = ((elanaaz) * (cc)) - (yu * 0.40);
+                         double blat = ((elanaaz) * (cc)) - (yu * rr);
                         DropDownList5.Items.Add(blat.ToString());
                         bellat_ayn_khas[n] += blat;
                         DropDownList7.Items.Add(bellat_ayn_khas[n].ToString());

@@ -34,6 +34,7 @@ namespace Tests
             Assert.Equal(new[] { new[] { first, "كرونة", "100.0000", "3000.0000" }, new[] { second, "كرونة", "60.0000", "2000.0000" } },
                 page.Rows("GridView1").Skip(1).Select(r => r.ToArray()));
             Assert.Equal(new[] { "5000", "كرونة", "160" }, new[] { page.Text("UserName"), page.Text("TextBox3"), page.Text("TextBox4") });
+            Assert.True(page.Click("Button4").Shown("Button4")); // purchases with no customer's share
         }
 
         [Fact]
@@ -79,9 +80,9 @@ namespace Tests
             Assert.Equal(new List<string> { salma }, page.Options("DropDownList1"));
             Assert.Equal(new List<string> { "1000" }, page.Options("DropDownList2"));
             Assert.Equal(new List<string> { "400" }, page.Options("DropDownList3"));
-            Assert.Equal(new List<string> { "160" }, page.Options("DropDownList4"));
-            Assert.Equal(new List<string> { "240" }, page.Options("DropDownList5"));
-            Assert.Equal(new List<string> { "3240" }, page.Options("DropDownList7"));
+            Assert.Equal(new List<string> { "40" }, page.Options("DropDownList4"));
+            Assert.Equal(new List<string> { "360" }, page.Options("DropDownList5"));
+            Assert.Equal(new List<string> { "3360" }, page.Options("DropDownList7"));
             Assert.Equal(sales, Shop.Query("select * from _process_selling").Count);
             Assert.NotNull(new Browser().Open("selling_process.aspx").Click("Button6").Row("GridView2", purchase));
             Assert.Equal("3000.0000", Shop.Customer("سلمى")[2]);
