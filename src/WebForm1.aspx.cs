@@ -76,7 +76,7 @@ namespace WebApplication1
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            SqlConnection CnnString = new SqlConnection(@"Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
+            using (SqlConnection CnnString = new SqlConnection(@"Data Source=.;Initial Catalog=ma5zen;Integrated Security=True"))
             {
                 
                 
