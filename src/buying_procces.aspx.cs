@@ -152,7 +152,6 @@ namespace WebApplication1
 
 
             // currency type
-           int currency_list = int.Parse(DropDownList1.SelectedIndex.ToString());
             SqlCommand cmdBalance = new SqlCommand("select _balance_3mla from _3mla where name_3mla = @name_3mla", con);
             cmdBalance.Parameters.Add("@name_3mla", SqlDbType.NVarChar).Value = DropDownList1.SelectedValue.ToString();
             con.Open();
@@ -191,9 +190,8 @@ namespace WebApplication1
 
         protected void Button2_Click(object sender, EventArgs e)
         {
-            string id;
+            string id = ViewState["new_id_process"].ToString();
             SqlConnection con1 = new SqlConnection("Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
-            id = ViewState["new_id_process"].ToString();
 
             SqlCommand cmd3 = new SqlCommand("add_nsbet_el3amel_money ", con1);
             cmd3.CommandType = CommandType.StoredProcedure;
