@@ -13,7 +13,7 @@ namespace WebApplication1
         public double currency_amount;
         public double cur_quantity;
         public int id_process_selling;
-        public double yy;
+        public double total_buying;
         protected void Page_Load(object sender, EventArgs e)
         {
 
@@ -51,16 +51,9 @@ namespace WebApplication1
             dt.Columns.Add(new DataColumn("الكمية"));
             dt.Columns.Add(new DataColumn("سعر الشراء"));
             DataRow dr;
-            int rowi = 0;
             foreach (GridViewRow row in GridView2.Rows)
             {
-                CheckBox CheckBox1 = (CheckBox)row.FindControl("CheckBox_grid");
-
-
-               
-                string v = (row.FindControl("CheckBox_grid") as CheckBox).Checked.ToString();
-
-                if(v== "True")
+                if ((row.FindControl("CheckBox_grid") as CheckBox).Checked)
                 {
                     
                     dr = dt.NewRow();
@@ -79,22 +72,14 @@ namespace WebApplication1
                     GridView1.DataBind();
                     Button2.Visible = true;
                 }
-                rowi++;
             }
         }
         protected void CheckBox22_grid_SelectedIndexChanged(object sender, EventArgs e)
         { 
-            int rowi = 0;
             //selling_process
             foreach (GridViewRow row in GridView4.Rows)
             {
-                CheckBox CheckBox1 = (CheckBox)row.FindControl("CheckBox_grid");
-
-
-               
-                string v = (row.FindControl("CheckBox_grid") as CheckBox).Checked.ToString(); 
-
-                if(v== "True")
+                if ((row.FindControl("CheckBox_grid") as CheckBox).Checked)
                 {
                     
                     id_process_selling = int.Parse(((Label)row.Cells[0].FindControl("Labelid_process_selling")).Text);
@@ -112,7 +97,6 @@ namespace WebApplication1
                    
                     con1.Close();
                 }
-                rowi++;
             }
             
         }
@@ -187,20 +171,16 @@ namespace WebApplication1
              
                 foreach (GridViewRow row in GridView1.Rows)
                 {
-                yy = yy + double.Parse( GridView1.Rows[rowi].Cells[3].Text);
+                total_buying = total_buying + double.Parse( GridView1.Rows[rowi].Cells[3].Text);
 
                     rowi++;
                   
                 }
 
 
-                double c = yy + Convert.ToDouble(TextBox2.Text);
+                double total_cost = total_buying + Convert.ToDouble(TextBox2.Text);
                 
-                double X = Convert.ToDouble(TextBox1.Text) - c;
-
-            DateTime dt;
-            dt = System.DateTime.Now;
-
+                double profit = Convert.ToDouble(TextBox1.Text) - total_cost;
 
 
             SqlConnection cnn = new SqlConnection(@"Data Source=.;Initial Catalog=ma5zen;Integrated Security=True");
@@ -209,7 +189,7 @@ namespace WebApplication1
                 cmd2.CommandType = System.Data.CommandType.StoredProcedure;
                 cmd2.Parameters.Add("@_selling", SqlDbType.NVarChar).Value = TextBox1.Text;
                 cmd2.Parameters.Add("@_elmasaref", SqlDbType.Money).Value = TextBox2.Text;
-                cmd2.Parameters.Add("@_elrebh", SqlDbType.Money).Value = X;
+                cmd2.Parameters.Add("@_elrebh", SqlDbType.Money).Value = profit;
                 cmd2.Parameters.Add("@_date", SqlDbType.DateTime).Value = System.DateTime.Now;
                 cmd2.Parameters.Add("@_total_buying", SqlDbType.Money).Value = (double.Parse(UserName.Text));
                 cmd2.Parameters.Add("@_name_3mal", SqlDbType.NVarChar).Value = (TextBox3.Text);
@@ -226,10 +206,8 @@ namespace WebApplication1
             
             foreach (GridViewRow row in GridView1.Rows)
             {
-                int sh_selling = int.Parse(process_selling.ToString());
-                int id_process = 0;
-
-                 id_process = int.Parse(GridView1.Rows[row1].Cells[0].Text);
+                int sh_selling = int.Parse(process_selling);
+                int id_process = int.Parse(GridView1.Rows[row1].Cells[0].Text);
                 
                 SqlCommand cmd3 = new SqlCommand("add_process_selling_buying ", cnn);
                 cmd3.CommandType = System.Data.CommandType.StoredProcedure;
@@ -267,7 +245,7 @@ namespace WebApplication1
                
 
                 rdr.Read();
-                 int.TryParse( (rdr[0].ToString()), out id);
+                int.TryParse(rdr[0].ToString(), out id);
                 CnnString.Close();
 
                
@@ -277,20 +255,20 @@ namespace WebApplication1
             int row = 0;
             foreach (GridViewRow row0 in GridView1.Rows)
             {
-                int id_user = int.Parse(GridView1.Rows[row].Cells[0].Text);
+                int id_process = int.Parse(GridView1.Rows[row].Cells[0].Text);
 
                 
-                int id_cuscmer = 0;
+                int id_user = 0;
                 using (SqlCommand cmd1 = new SqlCommand(" SELECT *  from _nsbet_el3amel where id_process = @id_process", CnnString))
                 {
-                    cmd1.Parameters.Add("@id_process", SqlDbType.Int).Value = id_user;
+                    cmd1.Parameters.Add("@id_process", SqlDbType.Int).Value = id_process;
                     CnnString.Open();
                     SqlDataReader rdr = cmd1.ExecuteReader();
 
 
 
                     if (rdr.Read())
-                        id_cuscmer = int.Parse((rdr[1].ToString()));
+                        id_user = int.Parse(rdr[1].ToString());
                     CnnString.Close();
 
 
@@ -302,19 +280,19 @@ namespace WebApplication1
                 int row1 = 0;
                 foreach (GridViewRow row2 in GridView1.Rows)
                 {
-                    int id_user1 = int.Parse(GridView1.Rows[row1].Cells[0].Text);
+                    int id_process1 = int.Parse(GridView1.Rows[row1].Cells[0].Text);
 
                     using (SqlCommand cmd = new SqlCommand(" SELECT *  from _nsbet_el3amel where id_process = @id_process and id_user = @id_user", CnnString))
                     {
-                        cmd.Parameters.Add("@id_process", SqlDbType.Int).Value = id_user1;
-                        cmd.Parameters.Add("@id_user", SqlDbType.Int).Value = id_cuscmer;
+                        cmd.Parameters.Add("@id_process", SqlDbType.Int).Value = id_process1;
+                        cmd.Parameters.Add("@id_user", SqlDbType.Int).Value = id_user;
                         CnnString.Open();
                         SqlDataReader rdr = cmd.ExecuteReader();
 
 
 
                         if (rdr.Read())
-                            money_elle_3laih += double.Parse( (rdr[2].ToString()));
+                            money_elle_3laih += double.Parse(rdr[2].ToString());
                         CnnString.Close();
 
 
@@ -342,11 +320,11 @@ namespace WebApplication1
 
              foreach (GridViewRow row1 in GridView1.Rows)
             {
-                int id_user = int.Parse(GridView1.Rows[row].Cells[0].Text);
+                int id_process = int.Parse(GridView1.Rows[row].Cells[0].Text);
 
                 using (SqlCommand cmd1 = new SqlCommand(" SELECT *  from _nsbet_el3amel where id_process = @id_process", CnnString))
                 {
-                    cmd1.Parameters.Add("@id_process", SqlDbType.Int).Value = id_user;
+                    cmd1.Parameters.Add("@id_process", SqlDbType.Int).Value = id_process;
                     CnnString.Open();
                     SqlDataReader rdr = cmd1.ExecuteReader();
 
@@ -359,7 +337,6 @@ namespace WebApplication1
                             bool found = false;
                             for (h = 0; h <= i; h++)
                             {
-                                int xxx = int.Parse( (rdr[1].ToString()));
                                 if (id_cu_user[h] == int.Parse((rdr[1].ToString())))
                                 {
                                     total_user_el3mel[h] += double.Parse((rdr[2].ToString()));
@@ -377,9 +354,6 @@ namespace WebApplication1
                                 j++;
                             }
                             i++;
-
-                            int ax = int.Parse((rdr[1].ToString()));
-                            double ay = double.Parse((rdr[2].ToString()));
                         }
                        
                        
@@ -392,7 +366,6 @@ namespace WebApplication1
                 }
              }
             
-                double[] reb7_ayn_khas = new double[100];
                 double[] nsbet_ayn_khas = new double[100];
             double[] bellat_ayn_khas = new double[100];
 
@@ -401,7 +374,7 @@ namespace WebApplication1
             {
                 
                 
-                int id_user = int.Parse(id_cu_user[ii].ToString());
+                int id_user = id_cu_user[ii];
 
                 using (SqlCommand cmd1 = new SqlCommand(" SELECT *  from _user where id_user = @id_user", CnnString))
                 {
@@ -428,23 +401,22 @@ namespace WebApplication1
 
                 for (int n = 0; n <= j ; n++)
                 {
-                    if (int.Parse(id_cu_user[n].ToString()) != 0)
+                    if (id_cu_user[n] != 0)
                     {
                         DropDownList1.Items.Add(id_cu_user[n].ToString());
                         DropDownList2.Items.Add(total_user_el3mel[n].ToString());
                         double elcharap = double.Parse(UserName.Text);
                         double elanaaz = total_user_el3mel[n] / elcharap;
-                        double sss = double.Parse(TextBox1.Text);
-                        double cc = double.Parse(TextBox1.Text) - (double.Parse(UserName.Text) + double.Parse(TextBox2.Text));
-                        double yu = elanaaz * cc;
-                        DropDownList3.Items.Add(yu.ToString());
-                        double rr = (double)int.Parse((nsbet_ayn_khas[n].ToString())) / 100;
-                        double sbet = double.Parse(yu.ToString()) * rr;
+                        double profit = double.Parse(TextBox1.Text) - (double.Parse(UserName.Text) + double.Parse(TextBox2.Text));
+                        double user_profit = elanaaz * profit;
+                        DropDownList3.Items.Add(user_profit.ToString());
+                        double admin_rate = nsbet_ayn_khas[n] / 100;
+                        double sbet = user_profit * admin_rate;
 
                      
 
                         DropDownList4.Items.Add(sbet.ToString());
-                         double blat = ((elanaaz) * (cc)) - (yu * rr);
+                         double blat = (elanaaz * profit) - (user_profit * admin_rate);
                         DropDownList5.Items.Add(blat.ToString());
                         bellat_ayn_khas[n] += blat;
                         DropDownList7.Items.Add(bellat_ayn_khas[n].ToString());
@@ -452,9 +424,9 @@ namespace WebApplication1
                        
                         SqlCommand cmd2 = new SqlCommand("[add_reb7_el3mel ", CnnString);
                         cmd2.CommandType = System.Data.CommandType.StoredProcedure;
-                        cmd2.Parameters.Add("@id_user", SqlDbType.Int).Value = int.Parse(id_cu_user[n].ToString());
+                        cmd2.Parameters.Add("@id_user", SqlDbType.Int).Value = id_cu_user[n];
                         cmd2.Parameters.Add("@totla_money_el3mel", SqlDbType.Money).Value = double.Parse(UserName.Text);
-                        cmd2.Parameters.Add("@_elreb7", SqlDbType.Money).Value = yu;
+                        cmd2.Parameters.Add("@_elreb7", SqlDbType.Money).Value = user_profit;
                         cmd2.Parameters.Add("@_elreb7_admin", SqlDbType.Money).Value = sbet;
                         cmd2.Parameters.Add("@_balance", SqlDbType.Money).Value = blat;
                            
@@ -463,10 +435,10 @@ namespace WebApplication1
                 }
         }
 
-         public void add_rebe7_custmer(string s)
+         public void add_rebe7_custmer(string process_selling)
         {
             int row = 0;
-            double sm = 0;
+            double admin_balance = 0;
             int[] id_cu_user = new int[100];
             double[] total_user_el3mel = new double[100];
             int i = 0;
@@ -485,7 +457,7 @@ namespace WebApplication1
                     {
 
 
-                        sm = double.Parse((rdr[4].ToString()));
+                        admin_balance = double.Parse((rdr[4].ToString()));
                     }
 
 
@@ -497,11 +469,11 @@ namespace WebApplication1
 
                 foreach (GridViewRow row1 in GridView1.Rows)
             {
-                int id_user = int.Parse(GridView1.Rows[row].Cells[0].Text);
+                int id_process = int.Parse(GridView1.Rows[row].Cells[0].Text);
 
                 using (SqlCommand cmd1 = new SqlCommand(" SELECT *  from _nsbet_el3amel where id_process = @id_process", CnnString))
                 {
-                    cmd1.Parameters.Add("@id_process", SqlDbType.Int).Value = id_user;
+                    cmd1.Parameters.Add("@id_process", SqlDbType.Int).Value = id_process;
                     CnnString.Open();
                     SqlDataReader rdr = cmd1.ExecuteReader();
 
@@ -514,7 +486,6 @@ namespace WebApplication1
                             bool found = false;
                             for (h = 0; h <= i; h++)
                             {
-                                int xxx = int.Parse((rdr[1].ToString()));
                                 if (id_cu_user[h] == int.Parse((rdr[1].ToString())))
                                 {
                                     total_user_el3mel[h] += double.Parse((rdr[2].ToString()));
@@ -532,9 +503,6 @@ namespace WebApplication1
                                 j++;
                             }
                             i++;
-
-                            int ax = int.Parse((rdr[1].ToString()));
-                            double ay = double.Parse((rdr[2].ToString()));
                         }
 
 
@@ -547,14 +515,13 @@ namespace WebApplication1
                 }
             }
 
-            double[] reb7_ayn_khas = new double[100];
             double[] nsbet_ayn_khas = new double[100];
             double[] bellat_ayn_khas = new double[100];
             string[] name_user = new string[100];
             for (int ii = 0; ii <= j; ii++)
 
             {
-                int id_user = int.Parse(id_cu_user[ii].ToString());
+                int id_user = id_cu_user[ii];
 
                 using (SqlCommand cmd1 = new SqlCommand(" SELECT *  from _user where id_user = @id_user", CnnString))
                 {
@@ -579,25 +546,23 @@ namespace WebApplication1
 
             for (int n = 0; n <= j; n++)
             {
-                if (int.Parse(id_cu_user[n].ToString()) != 0)
+                if (id_cu_user[n] != 0)
                 {
                     DropDownList1.Items.Add(id_cu_user[n].ToString());
                     DropDownList2.Items.Add(total_user_el3mel[n].ToString());
                     double elcharap = double.Parse(UserName.Text);
                     double elanaaz = total_user_el3mel[n] / elcharap;
-                    double sss = double.Parse(TextBox1.Text);
-                    double cc = double.Parse(TextBox1.Text) - (double.Parse(UserName.Text) + double.Parse(TextBox2.Text));
-                    double yu = elanaaz * cc;
-                    DropDownList3.Items.Add(yu.ToString());
-                    int v = int.Parse((nsbet_ayn_khas[n].ToString()));
-                    double rr = (double)v / 100;
-                    double sbet = (yu) * (rr);
+                    double profit = double.Parse(TextBox1.Text) - (double.Parse(UserName.Text) + double.Parse(TextBox2.Text));
+                    double user_profit = elanaaz * profit;
+                    DropDownList3.Items.Add(user_profit.ToString());
+                    double admin_rate = nsbet_ayn_khas[n] / 100;
+                    double sbet = user_profit * admin_rate;
 
 
 
                     DropDownList4.Items.Add(sbet.ToString());
-                    sm += ((yu) * (rr));
-                    double blat = ((elanaaz) * (cc)) - (yu * (rr)) ;
+                    admin_balance += user_profit * admin_rate;
+                    double blat = (elanaaz * profit) - (user_profit * admin_rate);
                     DropDownList5.Items.Add(blat.ToString());
                     bellat_ayn_khas[n] += blat;
                     DropDownList7.Items.Add(bellat_ayn_khas[n].ToString());
@@ -605,11 +570,11 @@ namespace WebApplication1
 
                     SqlCommand cmd2 = new SqlCommand("add_reb7_el3mel ", CnnString);
                     cmd2.CommandType = System.Data.CommandType.StoredProcedure;
-                    cmd2.Parameters.Add("@id_process_selling", SqlDbType.NVarChar).Value = s;
-                    cmd2.Parameters.Add("@id_user", SqlDbType.Int).Value = int.Parse(id_cu_user[n].ToString());
-                    cmd2.Parameters.Add("@totla_money_el3mel", SqlDbType.Money).Value = double.Parse(total_user_el3mel[n].ToString());
-                    cmd2.Parameters.Add("@_elreb7", SqlDbType.Money).Value = yu;
-                    cmd2.Parameters.Add("@_elreb7_admin", SqlDbType.Money).Value = ((yu) * (rr));
+                    cmd2.Parameters.Add("@id_process_selling", SqlDbType.NVarChar).Value = process_selling;
+                    cmd2.Parameters.Add("@id_user", SqlDbType.Int).Value = id_cu_user[n];
+                    cmd2.Parameters.Add("@totla_money_el3mel", SqlDbType.Money).Value = total_user_el3mel[n];
+                    cmd2.Parameters.Add("@_elreb7", SqlDbType.Money).Value = user_profit;
+                    cmd2.Parameters.Add("@_elreb7_admin", SqlDbType.Money).Value = user_profit * admin_rate;
                     cmd2.Parameters.Add("@_balance", SqlDbType.Money).Value = blat;
                     cmd2.Parameters.Add("@name_user", SqlDbType.NVarChar).Value = name_user[n].ToString();
 
@@ -619,7 +584,7 @@ namespace WebApplication1
 
                     SqlCommand cmd3 = new SqlCommand("_update_balance_user ", CnnString);
                     cmd3.CommandType = System.Data.CommandType.StoredProcedure;
-                    cmd3.Parameters.Add("@id_user", SqlDbType.Int).Value = int.Parse(id_cu_user[n].ToString());
+                    cmd3.Parameters.Add("@id_user", SqlDbType.Int).Value = id_cu_user[n];
                     cmd3.Parameters.Add("@_balance", SqlDbType.Money).Value = bellat_ayn_khas[n];
                     CnnString.Open();
                     cmd3.ExecuteNonQuery();
@@ -634,8 +599,8 @@ namespace WebApplication1
 
             SqlCommand cmd4 = new SqlCommand("add_admin_money ", CnnString);
             cmd4.CommandType = System.Data.CommandType.StoredProcedure;
-            cmd4.Parameters.Add("@id", SqlDbType.Int).Value = int.Parse("1");
-            cmd4.Parameters.Add("@_ballance", SqlDbType.Money).Value = sm;
+            cmd4.Parameters.Add("@id", SqlDbType.Int).Value = 1;
+            cmd4.Parameters.Add("@_ballance", SqlDbType.Money).Value = admin_balance;
             CnnString.Open();
             cmd4.ExecuteNonQuery();
             CnnString.Close();
