@@ -11,7 +11,7 @@ namespace WebApplication1
 {
     public partial class buying_procces : System.Web.UI.Page
     {
-        public double blance_uuser;
+        public double balance_user;
         protected void Page_Load(object sender, EventArgs e)
         {
 
@@ -53,22 +53,17 @@ namespace WebApplication1
         }
         protected void CheckBox_grid_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int ch = 0;
             foreach (GridViewRow gr in GridView2.Rows)
             {
-                System.Web.UI.WebControls.CheckBox chkDelete = (System.Web.UI.WebControls.CheckBox)gr.FindControl("CheckBox_grid");
-                string id = (gr.FindControl("CheckBox_grid") as System.Web.UI.WebControls.CheckBox).Checked.ToString();
-                if (id == "True")
+                if ((gr.FindControl("CheckBox_grid") as CheckBox).Checked)
                 {
-                    Label num_balance = (gr.FindControl("Label_balance") as Label);
-                    Label num_name = (gr.FindControl("Label_name") as Label);
-                    Label id_cus = (gr.FindControl("Label_id") as Label);
-                    TextBox2.Text = num_name.Text;
-                    hidden.Text = id_cus.Text;
-                    TextBox_hidd_bal.Text = num_balance.Text;
-                    ch++;
-                    bool check = false;
-                    (gr.FindControl("CheckBox_grid") as System.Web.UI.WebControls.CheckBox).Checked = check;
+                    Label Label_balance = (gr.FindControl("Label_balance") as Label);
+                    Label Label_name = (gr.FindControl("Label_name") as Label);
+                    Label Label_id = (gr.FindControl("Label_id") as Label);
+                    TextBox2.Text = Label_name.Text;
+                    hidden.Text = Label_id.Text;
+                    TextBox_hidd_bal.Text = Label_balance.Text;
+                    (gr.FindControl("CheckBox_grid") as CheckBox).Checked = false;
 
                 }
 
@@ -82,31 +77,28 @@ namespace WebApplication1
             int ch = 0;
             foreach (GridViewRow gr in GridView_buying_process.Rows)
             {
-                System.Web.UI.WebControls.CheckBox chkDelete = (System.Web.UI.WebControls.CheckBox)gr.FindControl("CheckBox_grid");
-                string id = (gr.FindControl("CheckBox_grid") as System.Web.UI.WebControls.CheckBox).Checked.ToString();
-                if (id == "True")
+                if ((gr.FindControl("CheckBox_grid") as CheckBox).Checked)
                 {
-                    Label num_id = (gr.FindControl("Label_id_process") as Label);
-                    Label num_currency = (gr.FindControl("Label_currency") as Label);
-                    Label num_buying = (gr.FindControl("Label_buying") as Label);
-                    Label num_date = (gr.FindControl("Label_date") as Label);
-                    Label num_currency_amount = (gr.FindControl("Label_currency_amount") as Label);
-                    Label num_day = (gr.FindControl("Label_day") as Label);
-                    Label num_month = (gr.FindControl("Label_month") as Label);
-                    Label num_year = (gr.FindControl("Label_year") as Label);
-                    TextBox9.Text = num_currency.Text;
-                    TextBox11.Text = num_currency.Text;
-                    TextBox5.Text = num_currency_amount.Text;
-                    TextBox7.Text = num_currency_amount.Text;
-                    TextBox6.Text = num_buying.Text;
-                    TextBox8.Text = num_buying.Text;
-                    TextBox10.Text = num_day.Text;
-                    TextBox12.Text = num_day.Text;
-                    TextBox16.Text = num_month.Text;
-                    TextBox13.Text = num_month.Text;
-                    TextBox15.Text = num_year.Text;
-                    TextBox17.Text = num_year.Text;
-                    ViewState["id_process"] = num_id.Text;
+                    Label Label_id_process = (gr.FindControl("Label_id_process") as Label);
+                    Label Label_currency = (gr.FindControl("Label_currency") as Label);
+                    Label Label_buying = (gr.FindControl("Label_buying") as Label);
+                    Label Label_currency_amount = (gr.FindControl("Label_currency_amount") as Label);
+                    Label Label_day = (gr.FindControl("Label_day") as Label);
+                    Label Label_month = (gr.FindControl("Label_month") as Label);
+                    Label Label_year = (gr.FindControl("Label_year") as Label);
+                    TextBox9.Text = Label_currency.Text;
+                    TextBox11.Text = Label_currency.Text;
+                    TextBox5.Text = Label_currency_amount.Text;
+                    TextBox7.Text = Label_currency_amount.Text;
+                    TextBox6.Text = Label_buying.Text;
+                    TextBox8.Text = Label_buying.Text;
+                    TextBox10.Text = Label_day.Text;
+                    TextBox12.Text = Label_day.Text;
+                    TextBox16.Text = Label_month.Text;
+                    TextBox13.Text = Label_month.Text;
+                    TextBox15.Text = Label_year.Text;
+                    TextBox17.Text = Label_year.Text;
+                    ViewState["id_process"] = Label_id_process.Text;
                     ch++;
 
                 }
