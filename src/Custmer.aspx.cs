@@ -10,7 +10,7 @@ namespace WebApplication1
 {
     public partial class Custmer : System.Web.UI.Page
     {
-        public int id__user;
+        public int id_user;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -53,13 +53,9 @@ namespace WebApplication1
         }
         protected void CheckBox_grid_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int i = 0;
             foreach (GridViewRow row in GridView2.Rows)
             {
-                CheckBox cb = (CheckBox)row.FindControl("CheckBox_grid");
-                var boolChecked = (row.FindControl("CheckBox_grid") as CheckBox).Checked;
-                var str = boolChecked.ToString();
-                if (str == "True")
+                if ((row.FindControl("CheckBox_grid") as CheckBox).Checked)
                 {
                     Label Label_balance = row.FindControl("Label_balance") as Label;
                     Label Label_name = row.FindControl("Label_name") as Label;
@@ -70,9 +66,8 @@ namespace WebApplication1
 
                     TextBox2.Text = Label_name.Text;
                     hidden.Text = Label_id.Text;
-                    id__user = int.Parse(Label_id.Text);
+                    id_user = int.Parse(Label_id.Text);
 
-                    i++;
                     Button_Edit_View.Visible = true;
 
                     /// get data for edit and delete function
@@ -101,14 +96,10 @@ namespace WebApplication1
         {
             foreach (GridViewRow row in GridView_buying_process.Rows)
             {
-                CheckBox cb = (CheckBox)row.FindControl("CheckBox3_grid");
-                var boolChecked = (row.FindControl("CheckBox3_grid") as CheckBox).Checked;
-                var str = boolChecked.ToString();
-                if (str == "True")
+                if ((row.FindControl("CheckBox3_grid") as CheckBox).Checked)
                 {
                     Label Label_currency = row.FindControl("Label_currency") as Label;
                     Label Label_buying = row.FindControl("Label_buying") as Label;
-                    Label Label_date = row.FindControl("Label_date") as Label;
                     Label Label_currency_amount = row.FindControl("Label_currency_amount") as Label;
 
                     Panel1.Visible = false;
