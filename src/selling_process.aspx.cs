@@ -416,7 +416,7 @@ namespace WebApplication1
                      
 
                         DropDownList4.Items.Add(sbet.ToString());
-                         double blat = (elanaaz * profit) - (user_profit * admin_rate);
+                         double blat = user_profit - sbet;
                         DropDownList5.Items.Add(blat.ToString());
                         bellat_ayn_khas[n] += blat;
                         DropDownList7.Items.Add(bellat_ayn_khas[n].ToString());
@@ -561,8 +561,8 @@ namespace WebApplication1
 
 
                     DropDownList4.Items.Add(sbet.ToString());
-                    admin_balance += user_profit * admin_rate;
-                    double blat = (elanaaz * profit) - (user_profit * admin_rate);
+                    admin_balance += sbet;
+                    double blat = user_profit - sbet;
                     DropDownList5.Items.Add(blat.ToString());
                     bellat_ayn_khas[n] += blat;
                     DropDownList7.Items.Add(bellat_ayn_khas[n].ToString());
@@ -574,7 +574,7 @@ namespace WebApplication1
                     cmd2.Parameters.Add("@id_user", SqlDbType.Int).Value = id_cu_user[n];
                     cmd2.Parameters.Add("@totla_money_el3mel", SqlDbType.Money).Value = total_user_el3mel[n];
                     cmd2.Parameters.Add("@_elreb7", SqlDbType.Money).Value = user_profit;
-                    cmd2.Parameters.Add("@_elreb7_admin", SqlDbType.Money).Value = user_profit * admin_rate;
+                    cmd2.Parameters.Add("@_elreb7_admin", SqlDbType.Money).Value = sbet;
                     cmd2.Parameters.Add("@_balance", SqlDbType.Money).Value = blat;
                     cmd2.Parameters.Add("@name_user", SqlDbType.NVarChar).Value = name_user[n].ToString();
 
